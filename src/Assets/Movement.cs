@@ -1,0 +1,48 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class Movement : MonoBehaviour
+{
+	public float minX, maxX, minY, maxY;
+	bool isPaused;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    	isPaused = GameObject.Find("Pause Trigger").GetComponent<PauseMenu>().isPaused;
+    	if(Input.GetKeyDown(KeyCode.RightArrow)){
+    		var pos = transform.position;
+    		if(pos.x < maxX && !isPaused){
+		    	transform.Translate(Vector3.right, Space.World);
+		    	transform.rotation = Quaternion.Euler(new Vector3(0, 0, 270));
+		    }
+    	}
+    	
+    	if(Input.GetKeyDown(KeyCode.LeftArrow)){
+    		var pos = transform.position;
+    		if(pos.x > minX && !isPaused){
+		    	transform.Translate(Vector3.left, Space.World);
+		    	transform.rotation = Quaternion.Euler(new Vector3(0, 0, 90));
+		    }	
+    	}
+    	
+    	if(Input.GetKeyDown(KeyCode.UpArrow)){
+    		var pos = transform.position;
+    		if(pos.y < maxY && !isPaused){
+		    	transform.Translate(Vector3.up, Space.World);
+		    	transform.rotation = Quaternion.Euler(new Vector3(0, 0, 0));
+		    }	
+    	}
+    	
+    	if(Input.GetKeyDown(KeyCode.DownArrow)){
+    		if(transform.position.y > minY && !isPaused){
+		    	transform.Translate(Vector3.down, Space.World);
+		    	transform.rotation = Quaternion.Euler(new Vector3(0, 0, 180));
+		    }	
+    	}
+    }
+}

@@ -19,11 +19,11 @@ public class Arranger : MonoBehaviour
     	for(int i = 0; i < tiles.Length; i++){
     		if(i != theTilePlace){
     			var tile = tiles[i];
-    			var temp = Random.Range(1, 13);
-    			while(temp == theSoundPlace){
-    				temp = Random.Range(1, 13);
+    			var soundPlace = Random.Range(1, 13);
+    			while(soundPlace == theSoundPlace){
+    				soundPlace = Random.Range(1, 13);
     			}
-    			tile.GetComponent<AudioSource>().clip = (AudioClip)Resources.Load(temp.ToString());
+    			tile.GetComponent<AudioSource>().clip = (AudioClip)Resources.Load(soundPlace.ToString());
     		}
     	}
     	theTile.GetComponent<AudioSource>().clip = theSound;

@@ -26,15 +26,15 @@ public class Arrangerv2 : MonoBehaviour
     	for(int i = 0; i < tiles.Length; i++){
     		if(i != theTilePlace){
     			var tile = tiles[i];
-    			var temp = Random.Range(1, 25);
-    			var temp2 = Random.Range(1, 25);
-    			while((temp == theSoundPlace1 && temp2 == theSoundPlace2) || (temp == theSoundPlace2 && temp2 == theSoundPlace1)){
-    				temp = Random.Range(1, 25);
-    				temp2 = Random.Range(1, 25);
+    			var soundPlace1 = Random.Range(1, 25);
+    			var soundPlace2 = Random.Range(1, 25);
+    			while((soundPlace1 == theSoundPlace1 && soundPlace2 == theSoundPlace2) || (soundPlace1 == theSoundPlace2 && soundPlace2 == theSoundPlace1)){
+    				soundPlace1 = Random.Range(1, 25);
+    				soundPlace2 = Random.Range(1, 25);
     			}
-    			AudioSource[] tempaas = tile.GetComponents<AudioSource>();
-    			tempaas[0].clip = (AudioClip)Resources.Load("BackupR/" + temp.ToString());
-    			tempaas[1].clip = (AudioClip)Resources.Load("BackupR/" + temp2.ToString());
+    			AudioSource[] tileAAS = tile.GetComponents<AudioSource>();
+    			tileAAS[0].clip = (AudioClip)Resources.Load("BackupR/" + soundPlace1.ToString());
+    			tileAAS[1].clip = (AudioClip)Resources.Load("BackupR/" + soundPlace2.ToString());
     			
     		}
     	}

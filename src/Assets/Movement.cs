@@ -15,24 +15,21 @@ public class Movement : MonoBehaviour
     {
     	isPaused = GameObject.Find("Pause Trigger").GetComponent<PauseMenu>().isPaused;
     	if(Input.GetKeyDown(KeyCode.RightArrow)){
-    		var pos = transform.position;
-    		if(pos.x < maxX && !isPaused){
+    		if(transform.position.x < maxX && !isPaused){
 		    	transform.Translate(Vector3.right, Space.World);
 		    	transform.rotation = Quaternion.Euler(new Vector3(0, 0, 270));
 		    }
     	}
     	
     	if(Input.GetKeyDown(KeyCode.LeftArrow)){
-    		var pos = transform.position;
-    		if(pos.x > minX && !isPaused){
+    		if(transform.position.x > minX && !isPaused){
 		    	transform.Translate(Vector3.left, Space.World);
 		    	transform.rotation = Quaternion.Euler(new Vector3(0, 0, 90));
 		    }	
     	}
     	
     	if(Input.GetKeyDown(KeyCode.UpArrow)){
-    		var pos = transform.position;
-    		if(pos.y < maxY && !isPaused){
+    		if(transform.position.y < maxY && !isPaused){
 		    	transform.Translate(Vector3.up, Space.World);
 		    	transform.rotation = Quaternion.Euler(new Vector3(0, 0, 0));
 		    }	
